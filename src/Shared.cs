@@ -44,7 +44,7 @@ namespace MoneyMate.Classes
 		}
 		public static void Log( string message )
 		{
-			FileStream logFile = new FileStream( AppPath + @"\moneymatelog.txt", FileMode.Append, FileAccess.Write );
+			FileStream logFile = new FileStream( Path.Combine( AppPath, "moneymatelog.txt" ), FileMode.Append, FileAccess.Write );
 			StreamWriter logSw = new StreamWriter( logFile );
 			// "hh" is a 12-hour clock with no AM/PM marker.
 			logSw.WriteLine( "{0}\t{1}", DateTime.Now.ToString( "dd/MM/yyyy hh:mm:ss" ), message );
