@@ -107,7 +107,7 @@ namespace MoneyMate.Classes
 			// Checks one day at a time after the last update, never the starting day itself, and
 			// keeps its time of day. From 10:00 on the 5th, with now 09:00 on the 7th, it fires
 			// days 6 and 7 and stops at 10:00 on the 7th.
-			while ( _lastScheduleUpdate < DateTime.Now )
+			while ( _lastScheduleUpdate.Date < DateTime.Now.Date )
 			{
 				_lastScheduleUpdate = _lastScheduleUpdate.AddDays( 1 );
 				foreach ( ScheduledTransaction schedule in _schedules )

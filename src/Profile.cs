@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Xml;
 
@@ -45,7 +46,7 @@ namespace MoneyMate.Classes
 		{
 			// Load reads children by position, so this element order must not change: accounts
 			// first, then for each account its transactions before its schedules.
-			XmlTextWriter xtw = new XmlTextWriter( Filename, System.Text.Encoding.UTF8 );
+			using XmlTextWriter xtw = new XmlTextWriter( Filename, System.Text.Encoding.UTF8 );
 			xtw.Namespaces = false;
 
 			xtw.WriteStartDocument();
@@ -166,7 +167,7 @@ namespace MoneyMate.Classes
 					foreach ( XmlNode scheduleNode in accountEle.ChildNodes[1].ChildNodes )
 					{
 						string desc = scheduleNode.Attributes["description"].Value;
-						decimal amount = decimal.Parse( scheduleNode.Attributes["amount"].Value );
+						decimal amount = XmlConvert.ToDecimal( scheduleNode.Attributes["amount"].Value );
 						int dayofmonth = int.Parse( scheduleNode.Attributes["dayofmonth"].Value );
 						TransactionType ty;
 						if ( scheduleNode.Attributes["type"].Value == "CR" )
@@ -182,10 +183,10 @@ namespace MoneyMate.Classes
 					returner.Accounts.Add( account );
 				}
 			}
-			catch ( Exception )
+			catch ( Exception ) when ( !File.Exists( Filename ) )
 			{
-				// Any missing attribute, bad number or date, or unexpected layout discards
-				// everything read so far and returns an empty profile.
+				// Only a missing file gives an empty profile. A file that cannot be read or has a
+				// missing attribute, bad number or date, or unexpected layout throws.
 				returner = new Profile();
 			}
 

@@ -25,13 +25,14 @@ namespace MoneyMate.Classes.Tests
 		}
 
 		[Fact]
-		public void UpdateSchedulesFiresOnMatchingDaysAfterTheStartingDay()
+		public void UpdateSchedulesFiresOnMatchingDaysAfterTheStartingDayUpToToday()
 		{
-			DateTime start = DateTime.Now.AddDays( -3 ).AddMinutes( 1 );
+			DateTime start = DateTime.Now.AddDays( -3 );
 			Account account = new Account( "Current" );
 			account.LastScheduleUpdate = start;
 			account.Schedules.Add( new ScheduledTransaction( "Starting day", 5m, start.Day, TransactionType.Debit, false ) );
 			account.Schedules.Add( new ScheduledTransaction( "Refund", 40m, start.AddDays( 2 ).Day, TransactionType.Credit, true ) );
+			account.Schedules.Add( new ScheduledTransaction( "Tomorrow", 9m, start.AddDays( 4 ).Day, TransactionType.Debit, false ) );
 
 			account.UpdateSchedules();
 

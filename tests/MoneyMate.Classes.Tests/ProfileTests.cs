@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using MoneyMate.Classes;
@@ -49,9 +50,12 @@ namespace MoneyMate.Classes.Tests
 		public void LoadReadsBackWhatSaveWrote()
 		{
 			string file = Path.GetTempFileName();
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo( "de-DE" );
 			MakeProfile().Save( file );
 
 			Profile loaded = Profile.Load( file );
+			CultureInfo.CurrentCulture = culture;
 
 			Assert.Equal( 2, loaded.Accounts.Count );
 			Account account = loaded.Accounts[0];
@@ -76,13 +80,13 @@ namespace MoneyMate.Classes.Tests
 		}
 
 		[Fact]
-		public void LoadGivesAnEmptyProfileForAMissingFileOrAttribute()
+		public void LoadGivesAnEmptyProfileOnlyForAMissingFile()
 		{
 			string file = Path.GetTempFileName();
 			MakeProfile().Save( file );
 			File.WriteAllText( file, File.ReadAllText( file ).Replace( " description=\"Food\"", "" ) );
 
-			Assert.Empty( Profile.Load( file ).Accounts );
+			Assert.ThrowsAny<Exception>( () => Profile.Load( file ) );
 			Assert.Empty( Profile.Load( file + ".missing" ).Accounts );
 		}
 
